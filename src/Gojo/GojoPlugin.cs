@@ -6,7 +6,7 @@ using UnityEngine;
 
 namespace GojoSatoruMod.Gojo
 {
-    [BepInPlugin("dev.draralix.gojo", "Satoru Gojo", "1.4.4")]
+    [BepInPlugin(PluginGuid, PluginName, PluginVersion)]
     [BepInDependency("com.bepis.r2api", BepInDependency.DependencyFlags.HardDependency)]
     [BepInDependency("dev.draralix.satorugojo", "1.4.3")]
     [NetworkCompatibility(R2API.Utils.CompatibilityLevel.EveryoneMustHaveMod, VersionStrictness.EveryoneNeedSameModVersion)]
