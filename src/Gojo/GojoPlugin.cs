@@ -9,7 +9,7 @@ namespace GojoSatoruMod.Gojo
     [BepInPlugin(PluginGuid, PluginName, PluginVersion)]
     [BepInDependency("com.bepis.r2api", BepInDependency.DependencyFlags.HardDependency)]
     [BepInDependency("dev.draralix.satorugojo", "1.4.3")]
-    [NetworkCompatibility(R2API.Utils.CompatibilityLevel.EveryoneMustHaveMod, VersionStrictness.EveryoneNeedSameModVersion)]
+    [NetworkCompatibility(CompatibilityLevel.EveryoneMustHaveMod, VersionStrictness.EveryoneNeedSameModVersion)]
     public sealed class GojoPlugin : BaseUnityPlugin
     {
         public const string PluginGuid = "dev.draralix.gojo";
